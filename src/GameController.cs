@@ -1,0 +1,4 @@
+public class GameController : Singleton<GameController>
+{
+    public bool disableBaggageSimulation;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ManagementPanelUI : MonoBehaviour
+{
+    public bool initialLoadPerformed;
+}

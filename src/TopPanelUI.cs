@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TopPanelUI : MonoBehaviour
+{
+    public StatusBarUI statusBar;
+}
