@@ -87,18 +87,20 @@ public class GameScene
     public string Run(string command)
     {
         string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string name = words.Length > 0 ? words[0] : string.Empty;
         string argument = words.Length > 1 ? words[1] : string.Empty;
-        bool panelShown = operationsPanel.gameObject.activeSelf;
 
-        switch (words.Length > 0 ? words[0] : string.Empty)
+        // The panel's controls take a player's input only while it is shown.
+        if (!operationsPanel.gameObject.activeSelf && name is "tab" or "slide" or "ga" or "skip-night")
+            return "the operations panel is closed";
+
+        switch (name)
         {
             case "open":
                 operationsPanel.gameObject.SetActive(true);
                 operationsPanel.LoadPanel();
                 return null;
             case "tab":
-                if (!panelShown)
-                    return "the operations panel is closed";
                 if (argument == "overview")
                     operationsPanel.DisplayOverviewPanel();
                 else if (argument == "jobs")
@@ -116,18 +118,14 @@ public class GameScene
                     return "unknown slider: " + argument;
                 if (words.Length < 3 || !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
                     return "slide " + argument + " needs a number";
-                if (!panelShown || !slider.transform.parent.gameObject.activeSelf || !slider.interactable)
+                if (!slider.transform.parent.gameObject.activeSelf || !slider.interactable)
                     return argument + " takes no input";
                 slider.value = value;
                 return null;
             case "ga":
-                if (!panelShown)
-                    return "the operations panel is closed";
                 overview.alwaysAcceptGAToggle.isOn = !overview.alwaysAcceptGAToggle.isOn;
                 return null;
             case "skip-night":
-                if (!panelShown)
-                    return "the operations panel is closed";
                 overview.skipNightButton.onClick.Invoke();
                 return null;
             case "refresh":
