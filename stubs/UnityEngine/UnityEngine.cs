@@ -173,6 +173,17 @@ namespace UnityEngine.Events
                 listener(arg0);
             }
         }
+
+        // As a Slider or Toggle does in Unity: a new value calls the listeners, the same value calls nothing.
+        internal void Set(ref T0 current, T0 value)
+        {
+            if (EqualityComparer<T0>.Default.Equals(current, value))
+            {
+                return;
+            }
+            current = value;
+            Invoke(value);
+        }
     }
 }
 
@@ -187,19 +198,10 @@ namespace UnityEngine.UI
         public bool interactable = true;
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
 
-        // As in Unity, a new value calls onValueChanged, the same value calls nothing.
         public float value
         {
             get => currentValue;
-            set
-            {
-                if (currentValue == value)
-                {
-                    return;
-                }
-                currentValue = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Set(ref currentValue, value);
         }
     }
 
@@ -212,15 +214,7 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => currentIsOn;
-            set
-            {
-                if (currentIsOn == value)
-                {
-                    return;
-                }
-                currentIsOn = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Set(ref currentIsOn, value);
         }
     }
 
