@@ -30,6 +30,6 @@ public class AirportController : Singleton<AirportController>
 
     public void OpenCloseAllSecurityCheckpoints(bool open)
     {
-        AirportData.closeAllSecurity = open;
+        AirportData.closeAllSecurity = !open;
     }
 }

@@ -141,11 +141,11 @@ public class OperationsOverviewPanelUI : MonoBehaviour {
     private void SetCloseAllSecuritySlider() {
         if (Singleton<AirportController>.Instance.AirportData.closeAllSecurity == false) {
             closeAllSecuritySliderText.text = "OPEN ALL SECURITY";
-            closeAllSecuritySlider.value = 0;
+            closeAllSecuritySlider.value = 1;
         }
         else {
             closeAllSecuritySliderText.text = "CLOSE ALL SECURITY";
-            closeAllSecuritySlider.value = 1;
+            closeAllSecuritySlider.value = 0;
         }
     }
 

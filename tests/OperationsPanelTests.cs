@@ -79,13 +79,15 @@ public class OperationsPanelTests
     {
         Text label = scene.overview.closeAllSecuritySlider.transform.parent.GetComponentInChildren<Text>();
         scene.Run("open");
+        Assert.Equal(1, scene.overview.closeAllSecuritySlider.value);
 
-        scene.Run("slide security 1");
+        scene.Run("slide security 0");
         scene.Run("refresh");
         Assert.True(Data.closeAllSecurity);
         Assert.Equal("CLOSE ALL SECURITY", label.text);
+        Assert.Equal(0, scene.overview.closeAllSecuritySlider.value);
 
-        scene.Run("slide security 0");
+        scene.Run("slide security 1");
         scene.Run("refresh");
         Assert.False(Data.closeAllSecurity);
         Assert.Equal("OPEN ALL SECURITY", label.text);
