@@ -174,15 +174,15 @@ public class OperationsOverviewPanelUI : MonoBehaviour {
     }
 
     private void SetAlwaysAcceptGAToggle() {
-        bool v = Singleton<AirportController>.Instance.AirportData.alwaysAcceptGA;
-        alwaysAcceptGAToggle.isOn = v;
-        UIController.Instance.topPanel.statusBar.SetGAOverlayImage(v);
+        bool alwaysAcceptGA = Singleton<AirportController>.Instance.AirportData.alwaysAcceptGA;
+        alwaysAcceptGAToggle.isOn = alwaysAcceptGA;
+        UIController.Instance.topPanel.statusBar.SetGAOverlayImage(alwaysAcceptGA);
     }
     
     public void UpdateAlwaysAcceptGAToggle() {
-        bool v = alwaysAcceptGAToggle.isOn;
-        Singleton<AirportController>.Instance.AirportData.alwaysAcceptGA = v;
-        UIController.Instance.topPanel.statusBar.SetGAOverlayImage(v);
+        bool alwaysAcceptGA = alwaysAcceptGAToggle.isOn;
+        Singleton<AirportController>.Instance.AirportData.alwaysAcceptGA = alwaysAcceptGA;
+        UIController.Instance.topPanel.statusBar.SetGAOverlayImage(alwaysAcceptGA);
     }
 
     private void UpdateBaggageHandlingSystemSlider()
