@@ -151,16 +151,14 @@ public class OperationsOverviewPanelUI : MonoBehaviour {
 
     private void UpdateTarmacLightsOnSlider() {
 
-        int hour = (int)tarmacLightsOnSlider.value;
-
-        Singleton<AirportController>.Instance.AirportData.tarmacLightsOnTimeHour = hour;
+        Singleton<AirportController>.Instance.AirportData.tarmacLightsOnTimeHour = (int)tarmacLightsOnSlider.value;
 
         tarmacLightsOnSliderHandleText.text = tarmacLightsOnSlider.value + ":00";
     }
 
     private void SetTarmacLightsOnSlider() {
         tarmacLightsOnSlider.value = Singleton<AirportController>.Instance.AirportData.tarmacLightsOnTimeHour;
-        tarmacLightsOnSliderHandleText.text = tarmacLightsOnSlider.value.ToString() + ":00";
+        tarmacLightsOnSliderHandleText.text = tarmacLightsOnSlider.value + ":00";
     }
 
     private void UpdateTarmacLightsOffSlider() {
